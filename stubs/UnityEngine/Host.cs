@@ -41,9 +41,8 @@ namespace UnityEngine
             }
         }
 
-        // The behaviours of active objects, taken afresh as each pass starts.
+        // The scene's behaviours as each pass starts, each skipped if its object is inactive when its turn comes.
         static IEnumerable<Behaviour> Live() =>
-            objects.Where(o => o.activeSelf).SelectMany(o => o.components.OfType<Behaviour>()).ToArray()
-                .Where(b => b.gameObject.activeSelf);
+            objects.SelectMany(o => o.components.OfType<Behaviour>()).ToArray().Where(b => b.gameObject.activeSelf);
     }
 }
