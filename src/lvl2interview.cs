@@ -163,6 +163,7 @@ public class lvl2interview : MonoBehaviour
                 gamemanager.GetComponent<GameManager>().win = true;
                 ab = false;
             }
+            ab = false;
         }
 
 

@@ -37,7 +37,7 @@ public class patrol : MonoBehaviour
     {
         // a makes sure only one pause runs per arrival; the agent is turned off for the 3 second
         // stop and turned back on before the next destination is set.
-        if (!agent.pathPending && agent.remainingDistance < 0.5f && !a)
+        if (!a && !agent.pathPending && agent.remainingDistance < 0.5f)
         {
             StartCoroutine(go());
             agent.enabled = false;

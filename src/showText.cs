@@ -10,7 +10,7 @@ public class showText : MonoBehaviour
 
     /// <summary>
     /// The text already set in the component is taken as the full message and typed out again each
-    /// time the object is enabled.
+    /// time the object is enabled; disabling puts the full message back.
     /// </summary>
     private void OnEnable()
     {
@@ -18,6 +18,10 @@ public class showText : MonoBehaviour
         statement = Result.text;
         Result.text = "";
         StartCoroutine(wait());
+    }
+    private void OnDisable()
+    {
+        Result.text = statement;
     }
     IEnumerator wait()
     {

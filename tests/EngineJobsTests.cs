@@ -35,6 +35,11 @@ public class EngineJobsTests
         dialogue.gameObject.SetActive(false);
         dialogue.gameObject.SetActive(true);
         Assert.Equal("0", dialogue.text);
+        Host.Play(0.1f);
+        dialogue.gameObject.SetActive(false);
+        dialogue.gameObject.SetActive(true);
+        Host.Play(0.3f);
+        Assert.Equal("0123456789", dialogue.text);
     }
 
     [Theory]

@@ -53,6 +53,20 @@ public class LevelTests
     }
 
     [Fact]
+    public void Lvl2interview_lets_the_car_go_after_getting_out_on_a_level_without_a_spot()
+    {
+        Scene.Build(3);
+        lvl2interview lvl2 = Get<lvl2interview>("lvl2");
+        lvl2.interview();
+        Host.Play(1.1f);
+        lvl2.interview();
+        Host.Play(0.5f);
+        Assert.Equal(100f, Get<Rigidbody>("car").drag);
+        Host.Play(0.6f);
+        Assert.Equal(0.05f, Get<Rigidbody>("car").drag);
+    }
+
+    [Fact]
     public void Lvl2interview_wins_level9_after_the_parking_hold()
     {
         Scene.Build(9);

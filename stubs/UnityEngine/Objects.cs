@@ -44,8 +44,13 @@ namespace UnityEngine
             {
                 if (value)
                     b.Wake();
-                else if (b is MonoBehaviour m)
-                    m.routines.Clear();
+                else
+                {
+                    if (b is MonoBehaviour m)
+                        m.routines.Clear();
+                    if (b.awake && b.enabled)
+                        b.Call("OnDisable");
+                }
             }
         }
 
