@@ -77,8 +77,7 @@ public class lvl2interview : MonoBehaviour
             GameManager.isincar = false;
             gamemanager.GetComponent<GameManager>().ImageFade();
             yield return new WaitForSeconds(1f);
-            Vector3 getoutph = getoutpos.position;
-            player.transform.position = getoutph;
+            player.transform.position = getoutpos.position;
 
             gamemanager.GetComponent<GameManager>().ManAngle();
             player.SetActive(true);
@@ -89,8 +88,7 @@ public class lvl2interview : MonoBehaviour
             // Each level parks the car at its own fixed spot and holds it for three seconds.
             if (gamemanager.GetComponent<GameManager>().Level == 2)
             {
-                Vector3 vec = new Vector3(187.65f, 3.1895f, 327.18f);
-                car.transform.position = vec;
+                car.transform.position = new Vector3(187.65f, 3.1895f, 327.18f);
                 car.transform.rotation = Quaternion.Euler(0, 90, 0);
                 yield return new WaitForSeconds(1f);
                 gamemanager.GetComponent<GameManager>().lvl2interview(20);
@@ -103,8 +101,7 @@ public class lvl2interview : MonoBehaviour
             // swapping them would run both parkings in one call.
             if (gamemanager.GetComponent<GameManager>().Level == 5 && lvl5out )
             {
-                Vector3 vec = new Vector3(-20.47f, 2.91f, 239.58f);
-                car.transform.position = vec;
+                car.transform.position = new Vector3(-20.47f, 2.91f, 239.58f);
                 car.transform.rotation = Quaternion.Euler(0, 0, 0);
                 ab = true;
                 yield return new WaitForSeconds(3f);
@@ -112,8 +109,7 @@ public class lvl2interview : MonoBehaviour
             }
             if (gamemanager.GetComponent<GameManager>().Level == 5 && !lvl5out)
             {
-                Vector3 vec = new Vector3(63.6f, 2.91f, 256.5f);
-                car.transform.position = vec;
+                car.transform.position = new Vector3(63.6f, 2.91f, 256.5f);
                 car.transform.rotation = Quaternion.Euler(0, 176, 0);
 
                 lvl5out = true;
@@ -123,8 +119,7 @@ public class lvl2interview : MonoBehaviour
             }
             if (gamemanager.GetComponent<GameManager>().Level == 6 )
             {
-                Vector3 vec = new Vector3(173f, 3.189f, 314.35f);
-                car.transform.position = vec;
+                car.transform.position = new Vector3(173f, 3.189f, 314.35f);
                 car.transform.rotation = Quaternion.Euler(0, -90f, 0);
 
                 ab = true;
@@ -133,8 +128,7 @@ public class lvl2interview : MonoBehaviour
             }
             if (gamemanager.GetComponent<GameManager>().Level == 7)
             {
-                Vector3 vec = new Vector3(-47f, 3.22f, 278f);
-                car.transform.position = vec;
+                car.transform.position = new Vector3(-47f, 3.22f, 278f);
                 car.transform.rotation = Quaternion.Euler(0, -90f, 0);
 
                 ab = true;
@@ -143,8 +137,7 @@ public class lvl2interview : MonoBehaviour
             }
             if (gamemanager.GetComponent<GameManager>().Level == 8)
             {
-                Vector3 vec = new Vector3(19f, 2.91f, 214.26f);
-                car.transform.position = vec;
+                car.transform.position = new Vector3(19f, 2.91f, 214.26f);
                 car.transform.rotation = Quaternion.Euler(0, 90f, 0);
 
                 ab = true;
@@ -153,8 +146,7 @@ public class lvl2interview : MonoBehaviour
             }
             if (gamemanager.GetComponent<GameManager>().Level == 9)
             {
-                Vector3 vec = new Vector3(-45f, 3.2f, 277f);
-                car.transform.position = vec;
+                car.transform.position = new Vector3(-45f, 3.2f, 277f);
                 car.transform.rotation = Quaternion.Euler(0, -90f, 0);
 
                 ab = true;

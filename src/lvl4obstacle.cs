@@ -43,8 +43,7 @@ public class lvl4obstacle : MonoBehaviour
         gamemanager.GetComponent<GameManager>().GUIOff();
         yield return new WaitForSeconds(1f);
         player.transform.rotation = Quaternion.Euler(0, 230, 0);
-        Vector3 targetPosition = new Vector3(194, 3.1895f, 326);
-        player.transform.position = targetPosition;
+        player.transform.position = new Vector3(194, 3.1895f, 326);
         hint.gameObject.SetActive(true);
         gamemanager.GetComponent<GameManager>().MainCamera.SetActive(false);
         clothchanger.gameObject.SetActive(true);

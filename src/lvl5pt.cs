@@ -25,8 +25,7 @@ public class lvl5pt : MonoBehaviour
         gamemanager.GetComponent<GameManager>().GUIOff();
         player.transform.rotation = Quaternion.Euler(0, 270, 0);
         yield return new WaitForSeconds(1f);
-        Vector3 targetPosition = new Vector3(181.3f, 3.37f, 281.5f);
-        player.transform.position = targetPosition;
+        player.transform.position = new Vector3(181.3f, 3.37f, 281.5f);
         gamemanager.GetComponent<GameManager>().MainCamera.SetActive(false);
         cam1talking.gameObject.SetActive(true);
         gamemanager.GetComponent<GameManager>().lvl2interview(0);
@@ -44,8 +43,7 @@ public class lvl5pt : MonoBehaviour
         gamemanager.GetComponent<GameManager>().GUIOff();
         player.transform.rotation = Quaternion.Euler(0, 225, 0);
         yield return new WaitForSeconds(1f);
-        Vector3 targetPosition = new Vector3(59.9f, 3.325f, 257.11f);
-        player.transform.position = targetPosition;
+        player.transform.position = new Vector3(59.9f, 3.325f, 257.11f);
         gamemanager.GetComponent<GameManager>().MainCamera.SetActive(false);
         car2talking.gameObject.SetActive(true);
         gamemanager.GetComponent<GameManager>().lvl2interview(1);
@@ -63,8 +61,7 @@ public class lvl5pt : MonoBehaviour
         gamemanager.GetComponent<GameManager>().GUIOff();
         player.transform.rotation = Quaternion.Euler(0, 270, 0);
         yield return new WaitForSeconds(1f);
-        Vector3 targetPosition = new Vector3(-24.5f, 2.91f, 238.8f);
-        player.transform.position = targetPosition;
+        player.transform.position = new Vector3(-24.5f, 2.91f, 238.8f);
         gamemanager.GetComponent<GameManager>().MainCamera.SetActive(false);
         car3talking.gameObject.SetActive(true);
         gamemanager.GetComponent<GameManager>().lvl2interview(2);

@@ -21,8 +21,7 @@ public class lvl6exercise : MonoBehaviour
         gamemanger.GetComponent<GameManager>().ImageFade();
         gamemanger.GetComponent<GameManager>().GUIOff();
         yield return new WaitForSeconds(1f);
-        Vector3 b = new Vector3(200, 3.397f, 289.7f);
-        character.transform.position = b;
+        character.transform.position = new Vector3(200, 3.397f, 289.7f);
         character.transform.rotation = Quaternion.Euler(0, 90, 0);
         gamemanger.GetComponent<GameManager>().MainCamera.SetActive(false);
         camer.SetActive(true);

@@ -31,8 +31,7 @@ public class lvl7boxing : MonoBehaviour
         gamemanger.GetComponent<GameManager>().ImageFade();
         gamemanger.GetComponent<GameManager>().GUIOff();
         yield return new WaitForSeconds(1f);
-        Vector3 b = new Vector3(-81.42f, 3.241f, 272.040f);
-        character.transform.position = b;
+        character.transform.position = new Vector3(-81.42f, 3.241f, 272.040f);
         character.transform.rotation = Quaternion.Euler(0, -82f, 0);
         chanimator.GetComponent<Animator>().SetBool("drink", true);
         gamemanger.GetComponent<GameManager>().lvl2interview(0);
@@ -57,8 +56,7 @@ public class lvl7boxing : MonoBehaviour
         yield return new WaitForSeconds(1f);
         gamemanger.GetComponent<GameManager>().MainCamera.SetActive(false);
         camer.SetActive(true);
-        Vector3 b = new Vector3(-71.823f, 3.241f, 265.600f);
-        character.transform.position = b;
+        character.transform.position = new Vector3(-71.823f, 3.241f, 265.600f);
         character.transform.rotation = Quaternion.Euler(0, 180, 0);
         chanimator.GetComponent<Animator>().SetBool("sit", true);
         bottle.SetActive(true);

@@ -23,8 +23,7 @@ public class lvl8shooting : MonoBehaviour
         gamemanger.GetComponent<GameManager>().ImageFade();
         gamemanger.GetComponent<GameManager>().GUIOff();
         yield return new WaitForSeconds(1f);
-        Vector3 b = new Vector3(29.66f, 3.38f, 217.42f);
-        character.transform.position = b;
+        character.transform.position = new Vector3(29.66f, 3.38f, 217.42f);
         character.transform.rotation = Quaternion.Euler(0, 90, 0);
         gamemanger.GetComponent<GameManager>().MainCamera.SetActive(false);
         camer.SetActive(true);
@@ -55,8 +54,7 @@ public class lvl8shooting : MonoBehaviour
         gamemanger.GetComponent<GameManager>().ImageFade();
         gamemanger.GetComponent<GameManager>().GUIOff();
         yield return new WaitForSeconds(1f);
-        Vector3 b = new Vector3(-81.25f, 3.24f, 272.27f);
-        character.transform.position = b;
+        character.transform.position = new Vector3(-81.25f, 3.24f, 272.27f);
         character.transform.rotation = Quaternion.Euler(0, 270, 0);
         gamemanger.GetComponent<GameManager>().lvl2interview(0);
         chanimator.GetComponent<Animator>().SetBool("remote", true);

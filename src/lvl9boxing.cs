@@ -39,8 +39,7 @@ public class lvl9boxing : MonoBehaviour
         gamemanger.GetComponent<GameManager>().GUIOff();
         yield return new WaitForSeconds(1f);
         girl.GetComponent<Animator>().SetBool("talk2", true);
-        Vector3 b = new Vector3(64f, 2.91f, 240.3f);
-        Car.transform.position = b;
+        Car.transform.position = new Vector3(64f, 2.91f, 240.3f);
         Car.transform.rotation = Quaternion.Euler(0, 0, 0);
         gamemanger.GetComponent<GameManager>().MainCamera.SetActive(false);
         camer.SetActive(true);
@@ -76,8 +75,7 @@ public class lvl9boxing : MonoBehaviour
         gamemanger.GetComponent<GameManager>().GUIOff();
         yield return new WaitForSeconds(1f);
         girl1.SetActive(true);
-        Vector3 b = new Vector3(132.53f, 2.91f, 237);
-        Car.transform.position = b;
+        Car.transform.position = new Vector3(132.53f, 2.91f, 237);
         Car.transform.rotation = Quaternion.Euler(0, 180, 0);
         gamemanger.GetComponent<GameManager>().MainCamera.SetActive(false);
         camer2.SetActive(true);
