@@ -12,11 +12,11 @@ public class Staminabar : MonoBehaviour
     public Animator player;
     public Button runn;
     /// <summary>
-    /// go is the run speed level from taps, 0 to 7; each level adds one unit per second of forward
-    /// movement.
+    /// speed is the run speed level from taps, 0 to 7; each level adds one unit per second of
+    /// forward movement.
     /// </summary>
-    int go;
-    bool a;
+    int speed;
+    bool dropping;
     bool startt;
     float waitTime = 8f;
     float waitTime1 = 8f;
@@ -29,7 +29,7 @@ public class Staminabar : MonoBehaviour
     private void Update()
     {
         timer.SetActive(true);
-        if (go == 0)
+        if (speed == 0)
         {
             startt = false;
             player.SetBool("run", false);
@@ -39,10 +39,10 @@ public class Staminabar : MonoBehaviour
             player.SetBool("run", true);
         }
  
-        // go never goes above 7, so this range holds whenever go is at least 1.
-        if (go > 0 && go < 8)
+        // speed never goes above 7, so this range holds whenever speed is at least 1.
+        if (speed > 0 && speed < 8)
         {
-            playermain.transform.Translate(Vector3.forward * (go * Time.deltaTime));
+            playermain.transform.Translate(Vector3.forward * (speed * Time.deltaTime));
         }
         
    
@@ -53,12 +53,12 @@ public class Staminabar : MonoBehaviour
             gamemanager.GetComponent<GameManager>().damage = true;
            
         }
-        // While go is above 0, one level drops every 0.5 seconds, so the player has to keep
+        // While speed is above 0, one level drops every 0.5 seconds, so the player has to keep
         // tapping to keep running.
-        if (go >= 1 && !a)
+        if (speed >= 1 && !dropping)
         {
-            StartCoroutine(min());
-            a = true;
+            StartCoroutine(slowdown());
+            dropping = true;
         }
         // The bar refills 1/8 per second, so an empty bar is full again after 8 seconds; Image
         // clamps fillAmount between 0 and 1.
@@ -72,9 +72,9 @@ public class Staminabar : MonoBehaviour
     public void tapcont()
     {
 
-        if (go < 7)
+        if (speed < 7)
         {
-            go++;
+            speed++;
             startt = true;
             staminabaar.fillAmount -= 0.05f;
 
@@ -82,15 +82,15 @@ public class Staminabar : MonoBehaviour
         else
             staminabaar.fillAmount -= 0.05f;
     }
-    IEnumerator min()
+    IEnumerator slowdown()
     {
         yield return new WaitForSeconds(0.5f);
-        Debug.Log(go);
+        Debug.Log(speed);
         startt = false;
-        a = false;
-        if (go > 0)
+        dropping = false;
+        if (speed > 0)
         {
-            go--;
+            speed--;
         }
 
     }

@@ -7,15 +7,15 @@ public class lvl7boxing : MonoBehaviour
 {
     public GameObject gamemanger, character, chanimator, camer;
     public GameObject bottle, apply;
-    bool a;
+    bool formopen;
     public Text name, age, model,fillall;
     /// <summary>
-    /// While a is set, the GUI is hidden every frame, so nothing else can bring it back while the
-    /// form is open; a is never cleared in this class.
+    /// While formopen is set, the GUI is hidden every frame, so nothing else can bring it back while
+    /// the form is open; formopen is never cleared in this class.
     /// </summary>
     private void Update()
     {
-        if (a)
+        if (formopen)
         {
             gamemanger.GetComponent<GameManager>().GUIOff();
         }
@@ -65,7 +65,7 @@ public class lvl7boxing : MonoBehaviour
         gamemanger.GetComponent<GameManager>().ImageFade();
         yield return new WaitForSeconds(1f);
         apply.SetActive(true);
-        a = true;
+        formopen = true;
     }
     /// <summary>
     /// The form needs all three fields; if any is empty a notice shows for 3 seconds and nothing

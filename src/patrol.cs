@@ -7,7 +7,7 @@ public class patrol : MonoBehaviour
     public Transform[] points;
     private int destPoint;
     private UnityEngine.AI.NavMeshAgent agent;
-    bool a;
+    bool paused;
     Animator anim;
     void Start()
     {
@@ -35,13 +35,13 @@ public class patrol : MonoBehaviour
 
     void Update()
     {
-        // a makes sure only one pause runs per arrival; the agent is turned off for the 3 second
-        // stop and turned back on before the next destination is set.
-        if (!a && !agent.pathPending && agent.remainingDistance < 0.5f)
+        // paused makes sure only one pause runs per arrival; the agent is turned off for the 3
+        // second stop and turned back on before the next destination is set.
+        if (!paused && !agent.pathPending && agent.remainingDistance < 0.5f)
         {
             StartCoroutine(go());
             agent.enabled = false;
-            a = true;
+            paused = true;
         }
     }
     IEnumerator go()
@@ -50,7 +50,7 @@ public class patrol : MonoBehaviour
         yield return new WaitForSeconds(3f);
         agent.enabled = true;
         GotoNextPoint();
-        a = false;
+        paused = false;
         anim.SetBool("walk", true);
     }
 }
